@@ -72,9 +72,8 @@ namespace CYTELOR.Entity
         public static string GetRoamingRootPath()
         {
             // Every parameterless path getter re-reads appSettings through ConfigurationManager,
-            // so a ProgramName change saved by SaveAppSettingConfig shows here only once the
-            // cached section is refreshed; callers holding a setting object can use the overload
-            // to skip the read.
+            // so a ProgramName change saved by SaveAppSettingConfig shows here at once; callers
+            // holding a setting object can use the overload to skip the read.
             NTAppSetting appSetting = null;
             ReadAppSettingConfig(out appSetting);
             return GetRoamingRootPath(appSetting);
@@ -733,6 +732,8 @@ namespace CYTELOR.Entity
 
             //保存对配置节的修改
             config.Save();
+            // Drop the cached section so that later reads and paths see the saved values
+            ConfigurationManager.RefreshSection("appSettings");
         }
 
         /// <summary>
@@ -742,8 +743,8 @@ namespace CYTELOR.Entity
         {
             //通过key来获取val的值
             KeyValueConfigurationCollection configs = new KeyValueConfigurationCollection();
-            // This reads the cached appSettings of the running process; values saved by
-            // SaveAppSettingConfig in the same run appear only after that section is refreshed.
+            // This reads the cached appSettings of the running process; SaveAppSettingConfig
+            // refreshes that section, so values it saved in the same run appear here.
             foreach (var key in ConfigurationManager.AppSettings.Keys)
             {
                 configs.Add(key.ToString(), ConfigurationManager.AppSettings[key.ToString()]);

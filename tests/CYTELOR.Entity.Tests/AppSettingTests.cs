@@ -74,6 +74,11 @@ namespace CYTELOR.Entity.Tests
             Assert.Equal(5, read.AutoCloseMessageSeconds);
             Assert.True(read.InterposeSkipAction);
             Assert.Equal(setting.AvailablePluginsDescription, read.AvailablePluginsDescription);
+
+            // A later save reaches the next read and the paths without a refresh
+            setting.ProgramName = "Renamed";
+            NTAppConfig.SaveAppSettingConfig(setting);
+            Assert.EndsWith("Renamed", NTAppConfig.GetRoamingRootPath());
         }
 
         [Fact]
