@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using CYTELOR.Entity;
 
 // Settings, as the program reads them from its App.config
@@ -7,10 +6,9 @@ NTAppConfig.ReadAppSettingConfig(out NTAppSetting setting);
 Console.WriteLine($"ProgramName: {setting.ProgramName}, Performance: {setting.Performance}, RecordVedioFPS: {setting.RecordVedioFPS}");
 Console.WriteLine($"AvailablePlugins: {setting.AvailablePlugins.Count} ({string.Join(", ", setting.AvailablePlugins.ConvertAll(p => p.Name + " " + p.Version))})");
 
-// Change one, save, refresh and read back
+// Change one, save and read back
 setting.Language = "en-US";
 NTAppConfig.SaveAppSettingConfig(setting);
-ConfigurationManager.RefreshSection("appSettings");
 NTAppConfig.ReadAppSettingConfig(out NTAppSetting saved);
 Console.WriteLine($"Language after save: {saved.Language}");
 
