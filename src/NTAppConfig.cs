@@ -184,11 +184,10 @@ namespace CYTELOR.Entity
             if (string.IsNullOrWhiteSpace(resourceName))
                 resourceName = programName;
 
-            // SpecialFolder.ApplicationData is the roaming profile folder despite the local name
-            // of the variable; every per-user file and cache folder in this class hangs below it.
-            Environment.SpecialFolder appDataFolder = Environment.SpecialFolder.ApplicationData;
-            string userLocalAppData = Environment.GetFolderPath(appDataFolder);
-            return Path.Combine(userLocalAppData, companyName, resourceName);
+            // SpecialFolder.ApplicationData is the roaming profile folder; every per-user file and
+            // cache folder in this class hangs below it.
+            string userRoamingAppData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            return Path.Combine(userRoamingAppData, companyName, resourceName);
         }
 
         /// <summary>
