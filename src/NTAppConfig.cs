@@ -857,7 +857,7 @@ namespace CYTELOR.Entity
             appSetting.PostureVerticalOffset = 0.0;
             appSetting.PostureHorizontalOffset = 0.0;
             appSetting.PostureDispalyScaleRate = 1.0;
-            bool checkPosture, checkMultiple; double v, h, s;
+            bool checkPosture, checkMultiple; double postureVerticalOffset, postureHorizontalOffset, postureDispalyScaleRate;
             string strCheckPosture = configurations[_settingCheckPosture]?.Value;
             string strCheckMultiple = configurations[_settingCheckMultiple]?.Value;
             string strPostureVerticalOffset = configurations[_settingPostureVerticalOffset]?.Value;
@@ -865,9 +865,9 @@ namespace CYTELOR.Entity
             string strPostureDispalyScaleRate = configurations[_settingPostureDispalyScaleRate]?.Value;
             if (bool.TryParse(strCheckPosture, out checkPosture)) appSetting.CheckPosture = checkPosture;
             if (bool.TryParse(strCheckMultiple, out checkMultiple)) appSetting.CheckMultiple = checkMultiple;
-            if (double.TryParse(strPostureVerticalOffset, out v)) appSetting.PostureVerticalOffset = v;
-            if (double.TryParse(strPostureHorizontalOffset, out h)) appSetting.PostureHorizontalOffset = h;
-            if (double.TryParse(strPostureDispalyScaleRate, out s)) appSetting.PostureDispalyScaleRate = s;
+            if (double.TryParse(strPostureVerticalOffset, out postureVerticalOffset)) appSetting.PostureVerticalOffset = postureVerticalOffset;
+            if (double.TryParse(strPostureHorizontalOffset, out postureHorizontalOffset)) appSetting.PostureHorizontalOffset = postureHorizontalOffset;
+            if (double.TryParse(strPostureDispalyScaleRate, out postureDispalyScaleRate)) appSetting.PostureDispalyScaleRate = postureDispalyScaleRate;
 
             appSetting.VoicePromptEnabled = true;
             bool voicePromptEnabled;
