@@ -423,11 +423,10 @@ namespace CYTELOR.Entity
                 try
                 {
                     string plainText = JsonConvert.SerializeObject(jPoints);
-                    string cipherText = null;
                     // The registration file path is passed as the sign argument, so the same path
                     // must be used on read; moving or renaming the file means DecryptAESBySign is
                     // called with a different value than the one used here.
-                    cipherText = EncryptHelper.Instance.EncryptAESBySign(strRegistrationFile, plainText);
+                    string cipherText = EncryptHelper.Instance.EncryptAESBySign(strRegistrationFile, plainText);
                     // An empty cipher text leaves any existing file untouched, so a failed
                     // encryption never truncates a previously saved registration.
                     if (!string.IsNullOrEmpty(cipherText))
@@ -471,11 +470,10 @@ namespace CYTELOR.Entity
             {
                 try
                 {
-                    string plainText = null;
                     // Decryption uses the current file path as its sign, matching
                     // SaveAppRegistConfig; a file copied from another user's profile or another
                     // program name resolves to a different path here.
-                    plainText = EncryptHelper.Instance.DecryptAESBySign(strRegistrationFile, cipherText);
+                    string plainText = EncryptHelper.Instance.DecryptAESBySign(strRegistrationFile, cipherText);
                     if (!string.IsNullOrEmpty(plainText))
                     {
                         JObject objPoints = JObject.Parse(plainText);
@@ -493,7 +491,7 @@ namespace CYTELOR.Entity
                             // leaving the field at its default.
                             if ((jToken != null) && (jToken.Type != JTokenType.Null))
                             {
-                                appRegist.Token = (jToken.Value<string>());
+                                appRegist.Token = jToken.Value<string>();
                             }
                             if ((jDeviceID != null) && (jDeviceID.Type != JTokenType.Null))
                             {
@@ -566,8 +564,8 @@ namespace CYTELOR.Entity
                                 string strFranchiserID = null;
                                 string strFranchiserName = null;
 
-                                if ((jFranchiserID != null)) strFranchiserID = jFranchiserID.Value<string>();
-                                if ((jFranchiserName != null)) strFranchiserName = jFranchiserName.Value<string>();
+                                if (jFranchiserID != null) strFranchiserID = jFranchiserID.Value<string>();
+                                if (jFranchiserName != null) strFranchiserName = jFranchiserName.Value<string>();
 
                                 if (!string.IsNullOrEmpty(strFranchiserID)
                                     && !string.IsNullOrEmpty(strFranchiserName))
@@ -658,11 +656,9 @@ namespace CYTELOR.Entity
             if (appSetting == null) return;
 
             //创建(按照当前用户级)配置对象（如果文件不存在则按照默认设置创建它）
-            Configuration config = null;
             // ConfigurationUserLevel.None opens the executable's own .config file, not a per-user
             // file, so changes affect every user and need write access to the program folder.
-            ConfigurationUserLevel userLevel = ConfigurationUserLevel.None;
-            config = ConfigurationManager.OpenExeConfiguration(userLevel);
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
 
             WriteAppSettingConfig(config, _settingInDebug, appSetting.InDebug.ToString());
 
@@ -744,9 +740,9 @@ namespace CYTELOR.Entity
             KeyValueConfigurationCollection configs = new KeyValueConfigurationCollection();
             // This reads the cached appSettings of the running process; SaveAppSettingConfig
             // refreshes that section, so values it saved in the same run appear here.
-            foreach (var key in ConfigurationManager.AppSettings.Keys)
+            foreach (string key in ConfigurationManager.AppSettings.Keys)
             {
-                configs.Add(key.ToString(), ConfigurationManager.AppSettings[key.ToString()]);
+                configs.Add(key, ConfigurationManager.AppSettings[key]);
             }
             ReadAppSettingConfig(configs, out appSetting);
         }
