@@ -260,13 +260,11 @@ namespace CYTELOR.Entity
                 // same name both appear in the output.
                 foreach (NTPluginInfo pluginInfo in pluginInfos)
                 {
-                    string name = pluginInfo.Name;
-                    string version = pluginInfo.Version;
                     // Null Name or Version values are written as JSON nulls, not skipped.
                     // ParseAvailablePlugins will later drop such entries, so a round trip can
                     // shrink the list.
-                    jArray.Add(new JObject(new JProperty("Name", name),
-                                                 new JProperty("Version", version)));
+                    jArray.Add(new JObject(new JProperty("Name", pluginInfo.Name),
+                                                 new JProperty("Version", pluginInfo.Version)));
 
                 }
             }
@@ -387,16 +385,12 @@ namespace CYTELOR.Entity
                 ID = shopInfo.ID;
                 Name = shopInfo.Name;
                 Address = shopInfo.Address;
-                // SceneInfo is reset explicitly so a source without a scene leaves it null rather
-                // than partially filled.
-                SceneInfo = null;
+                // A source without a scene leaves SceneInfo null.
                 if (shopInfo.SceneInfo != null)
                 {
-                    string id = shopInfo.SceneInfo.ID;
-                    string code = shopInfo.SceneInfo.Code;
                     // Copies only the scene's ID and Code into a new object, so later edits to the
                     // source scene do not reach this instance.
-                    SceneInfo = new NTAppRegistSceneInfo(id,code);
+                    SceneInfo = new NTAppRegistSceneInfo(shopInfo.SceneInfo.ID, shopInfo.SceneInfo.Code);
                 }
             }
         }
