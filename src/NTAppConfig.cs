@@ -346,7 +346,7 @@ namespace CYTELOR.Entity
         private static string _registRegisterCode = @"RegisterCode";
         private static string _registRegisterShop = @"RegisterShop";
         /// <summary>
-        /// Shop, scene and dealer share the key names "id" and "name"; this is valid only because
+        /// Shop, scene and franchiser share the key names "id" and "name"; this is valid only because
         /// each lives in its own nested JSON object.
         /// </summary>
         private static string _registRegisterShopID = @"id";
@@ -409,8 +409,8 @@ namespace CYTELOR.Entity
                     jPoints.Add(new JProperty(_registRegisterShop, joRegisterShop));
                 }
 
-                // Dealer values are written as given, possibly null; the reader rebuilds the
-                // dealer only when both ID and name are non-empty.
+                // Franchiser values are written as given, possibly null; the reader rebuilds the
+                // franchiser only when both ID and name are non-empty.
                 if (appRegist.FranchiserInfo != null)
                 {
                     jPoints.Add(new JProperty(_registFranchiser, new JObject
@@ -554,7 +554,7 @@ namespace CYTELOR.Entity
                                 }
                             }
 
-                            // The "is JObject" test also rejects a JSON null, so the dealer block
+                            // The "is JObject" test also rejects a JSON null, so the franchiser block
                             // needs no separate null-type check.
                             if ((jFranchiser != null) && (jFranchiser is JObject))
                             {
