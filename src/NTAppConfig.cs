@@ -371,14 +371,14 @@ namespace CYTELOR.Entity
             // still depends on a non-empty cipher text below.
             if (!string.IsNullOrEmpty(strRegistrationFile))           //系统注册文件为合法路径
             {
-                JObject jPoints = new JObject();
-                jPoints.Add(new JProperty(_registToken, appRegist.Token));
-                jPoints.Add(new JProperty(_registDeviceID, appRegist.DeviceID));
+                JObject joRegist = new JObject();
+                joRegist.Add(new JProperty(_registToken, appRegist.Token));
+                joRegist.Add(new JProperty(_registDeviceID, appRegist.DeviceID));
                 // Dates are stored as JSON date values and read back with Value<DateTime>, so both
                 // sides must keep the same type for these keys.
-                jPoints.Add(new JProperty(_registExpireDate, appRegist.ExpireDate));
-                jPoints.Add(new JProperty(_registRegistDate, appRegist.RegistDate));
-                jPoints.Add(new JProperty(_registRegisterCode, appRegist.RegisterCode));
+                joRegist.Add(new JProperty(_registExpireDate, appRegist.ExpireDate));
+                joRegist.Add(new JProperty(_registRegistDate, appRegist.RegistDate));
+                joRegist.Add(new JProperty(_registRegisterCode, appRegist.RegisterCode));
 
                 if (appRegist.RegisterShop != null)
                 {
@@ -406,14 +406,14 @@ namespace CYTELOR.Entity
                     JProperty jpRegisterShopSceneInfo = new JProperty(_registRegisterShopSceneInfo, joRegisterShopSceneInfo);
 
                     JObject joRegisterShop = new JObject(jpRegisterShopID, jpRegisterShopName, jpRegisterShopAddress, jpRegisterShopSceneInfo);
-                    jPoints.Add(new JProperty(_registRegisterShop, joRegisterShop));
+                    joRegist.Add(new JProperty(_registRegisterShop, joRegisterShop));
                 }
 
                 // Franchiser values are written as given, possibly null; the reader rebuilds the
                 // franchiser only when both ID and name are non-empty.
                 if (appRegist.FranchiserInfo != null)
                 {
-                    jPoints.Add(new JProperty(_registFranchiser, new JObject
+                    joRegist.Add(new JProperty(_registFranchiser, new JObject
                     (
                         new JProperty(_registRegisterFranchiserID, appRegist.FranchiserInfo.ID),
                         new JProperty(_registRegisterFranchiserName, appRegist.FranchiserInfo.Name)
@@ -422,7 +422,7 @@ namespace CYTELOR.Entity
 
                 try
                 {
-                    string plainText = JsonConvert.SerializeObject(jPoints);
+                    string plainText = JsonConvert.SerializeObject(joRegist);
                     // The registration file path is passed as the sign argument, so the same path
                     // must be used on read; moving or renaming the file means DecryptAESBySign is
                     // called with a different value than the one used here.
@@ -476,16 +476,16 @@ namespace CYTELOR.Entity
                     string plainText = EncryptHelper.Instance.DecryptAESBySign(strRegistrationFile, cipherText);
                     if (!string.IsNullOrEmpty(plainText))
                     {
-                        JObject objPoints = JObject.Parse(plainText);
-                        if (objPoints != null)
+                        JObject joRegist = JObject.Parse(plainText);
+                        if (joRegist != null)
                         {
-                            JToken jToken = objPoints.GetValue(_registToken);
-                            JToken jDeviceID = objPoints.GetValue(_registDeviceID);
-                            JToken jExpireDate = objPoints.GetValue(_registExpireDate);
-                            JToken jRegistDate = objPoints.GetValue(_registRegistDate);
-                            JToken jRegisterCode = objPoints.GetValue(_registRegisterCode);
-                            JToken jRegisterShop = objPoints.GetValue(_registRegisterShop);
-                            JToken jFranchiser = objPoints.GetValue(_registFranchiser);
+                            JToken jToken = joRegist.GetValue(_registToken);
+                            JToken jDeviceID = joRegist.GetValue(_registDeviceID);
+                            JToken jExpireDate = joRegist.GetValue(_registExpireDate);
+                            JToken jRegistDate = joRegist.GetValue(_registRegistDate);
+                            JToken jRegisterCode = joRegist.GetValue(_registRegisterCode);
+                            JToken jRegisterShop = joRegist.GetValue(_registRegisterShop);
+                            JToken jFranchiser = joRegist.GetValue(_registFranchiser);
 
                             // A missing key and an explicit JSON null are treated the same,
                             // leaving the field at its default.
