@@ -180,14 +180,14 @@ namespace CYTELOR.Entity
             // A null setting object or a blank ProgramName falls back to the constant program
             // name, so the folder is never built from an empty segment. Example: with ProgramName
             // "Demo", the root is %APPDATA%\<CompanyName>\Demo.
-            string resourceName = appSetting?.ProgramName;
-            if (string.IsNullOrWhiteSpace(resourceName))
-                resourceName = programName;
+            string programFolderName = appSetting?.ProgramName;
+            if (string.IsNullOrWhiteSpace(programFolderName))
+                programFolderName = programName;
 
             // SpecialFolder.ApplicationData is the roaming profile folder; every per-user file and
             // cache folder in this class hangs below it.
             string userRoamingAppData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            return Path.Combine(userRoamingAppData, companyName, resourceName);
+            return Path.Combine(userRoamingAppData, companyName, programFolderName);
         }
 
         /// <summary>
